@@ -1,0 +1,4 @@
+public class NMenu {
+
+	public static bool showExitFullScreen;
+}
