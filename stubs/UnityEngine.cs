@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: only what the scripts and their host call.
+// Stand-in for the Unity engine.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -54,7 +54,6 @@ public class Transform : Component {
 
 public class MonoBehaviour : Component {
 
-	// Run to their first yield; the host steps them on.
 	public List<IEnumerator> coroutines = new();
 
 	public void StartCoroutine(IEnumerator routine) {
