@@ -93,6 +93,11 @@ public class StartPopup : MonoBehaviour {
 
 	}
 
+	void OnDestroy() {
+		AMMobInterstitialManager.interstitialLoadedEvent -=interstitialLoadedEvent;
+		AMMobInterstitialManager.interstitialFailedEvent -=interstitialFailedEvent;
+	}
+
 	static string GetHtmlFromUri(string resource) {
 		string html = string.Empty;
 		HttpWebRequest req = (HttpWebRequest)WebRequest.Create(resource);
