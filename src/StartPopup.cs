@@ -105,8 +105,7 @@ public class StartPopup : MonoBehaviour {
 		req.ReadWriteTimeout = 4500;
 		try {
 			using (HttpWebResponse resp = (HttpWebResponse)req.GetResponse()) {
-				bool isSuccess = (int)resp.StatusCode < 299 && (int)resp.StatusCode >= 200;
-				if(isSuccess)
+				if((int)resp.StatusCode < 299 && (int)resp.StatusCode >= 200)
 				{
 					html = "ok";
 				}
@@ -122,8 +121,7 @@ public class StartPopup : MonoBehaviour {
 	{
 		bool result = false;
 		try {
-			string HtmlText = GetHtmlFromUri(hostedURL);    
-			if (HtmlText == string.Empty) {
+			if (GetHtmlFromUri(hostedURL) == string.Empty) {
 				result = false;
 			} else {
 				result = true;
