@@ -66,7 +66,7 @@ public class StartPopup : MonoBehaviour {
 
 		float timer = 0;
 
-		while (state < 3) {
+		while (state < loadStates.Length) {
 
 			if (isBannerLoaded){
 				// Once the ad has loaded, remaining steps shorten from 7–14 s to 1–3 s.
