@@ -17,7 +17,7 @@ public class StartPopup : MonoBehaviour {
 
 	public static bool shown = false;
 
-	bool isBannerLoaded = false;
+	bool isInterstitialLoaded = false;
 
 	public bool debugShow = false;
 
@@ -59,7 +59,7 @@ public class StartPopup : MonoBehaviour {
 
 	void interstitialLoadedEvent() {
 		AMMobInterstitialManager.showMandatoryInterstitial();
-		isBannerLoaded = true;
+		isInterstitialLoaded = true;
 	}
 
 	IEnumerator LoadTimer() { 
@@ -68,7 +68,7 @@ public class StartPopup : MonoBehaviour {
 
 		while (state < loadStates.Length) {
 
-			if (isBannerLoaded){
+			if (isInterstitialLoaded){
 				// Once the ad has loaded, remaining steps shorten from 7–14 s to 1–3 s.
 				timer = UnityEngine.Random.Range(1f,3f);
 			}else {
